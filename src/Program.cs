@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace Communicator_Custom_States
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            // Must be called before any window is created, or it throws.
+            Application.SetCompatibleTextRenderingDefault(false);
+            // Blocks until frmMain closes.
+            Application.Run(new frmMain());
+        }
+    }
+}
