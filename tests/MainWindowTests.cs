@@ -148,5 +148,186 @@ namespace Communicator_Custom_States.Tests
             Assert.IsTrue(Find<GroupBox>(form, "gpBoxStates").Enabled);
             Assert.IsTrue(Find<Button>(form, "btnSave").Enabled);
         }
+
+        [Test]
+        public void Start_LoadsSavedStatesAndAppearOffline()
+        {
+            string path = Path.Combine(dir, "saved.xml");
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<customStates>\n" +
+                "  <customState ID=\"1\" availability=\"online\">\n    <activity LCID=\"1033\">At my desk</activity>\n  </customState>\n" +
+                "  <customState ID=\"3\" availability=\"do-not-disturb\">\n    <activity LCID=\"1033\">In a meeting</activity>\n  </customState>\n" +
+                "</customStates>");
+            Registry.CurrentUser.CreateSubKey(UserKey).SetValue("CustomStateURL", "file:///" + path);
+            Registry.LocalMachine.CreateSubKey(MachineKey).SetValue("EnableAppearOffline", 1, RegistryValueKind.DWord);
+
+            frmMain form = Start();
+            Assert.AreEqual("Online|At my desk|" + Art("Available"), Slot(form, 1));
+            Assert.AreEqual("||none", Slot(form, 2));
+            Assert.AreEqual("Do Not Disturb|In a meeting|" + Art("DND"), Slot(form, 3));
+            Assert.AreEqual("||none", Slot(form, 4));
+            Assert.IsTrue(Find<CheckBox>(form, "chkBoxAppearOffline").Checked);
+            Assert.IsTrue(Find<Button>(form, "btnDisable").Enabled);
+        }
+
+        [Test]
+        public void Start_WithNoStoredUrl_OffersTheDefaultPathAndNoReset()
+        {
+            frmMain form = Start();
+            Assert.AreEqual(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Microsoft\Communicator\CustomPresence.xml"),
+                Find<TextBox>(form, "txtXMLPath").Text);
+            Assert.IsFalse(Find<Button>(form, "btnDisable").Enabled);
+        }
+
+        [Test]
+        public void Start_WithMalformedFile_WarnsAndStillOpens()
+        {
+            string path = Path.Combine(dir, "broken.xml");
+            File.WriteAllText(path, "<customStates><customState ID=\"1\" availability=\"busy\">");
+            Registry.CurrentUser.CreateSubKey(UserKey).SetValue("CustomStateURL", "file:///" + path);
+
+            List<string> said = Answer("OK");
+            frmMain form = Start();
+            StringAssert.StartsWith("XML Error: Error in parsing XML file:", said.Single());
+            Assert.IsTrue(form.Visible);
+        }
+
+        [Test]
+        public void PickingBusy_ShowsTheBusyLight()
+        {
+            frmMain form = Start();
+            Find<ComboBox>(form, "cmbStates2").SelectedItem = "Busy";
+            Assert.AreEqual("Busy||" + Art("Busy"), Slot(form, 2));
+        }
+
+        [Test]
+        public void DeleteIcon_ClearsOnlyItsSlot()
+        {
+            frmMain form = Start();
+            for (int n = 1; n <= 2; n++)
+            {
+                Find<ComboBox>(form, "cmbStates" + n).SelectedItem = "Online";
+                Find<TextBox>(form, "txtStates" + n).Text = "Here";
+            }
+            Click(Find<PictureBox>(form, "picDelete1"));
+            Assert.AreEqual("||none", Slot(form, 1));
+            Assert.AreEqual("Online|Here|" + Art("Available"), Slot(form, 2));
+        }
+
+        [Test]
+        public void Browse_CancelKeepsThePath_SaveTakesTheChosenFile()
+        {
+            frmMain form = Start();
+            TextBox path = Find<TextBox>(form, "txtXMLPath");
+            string before = path.Text;
+            Answer("Cancel");
+            Click(Find<PictureBox>(form, "picBrowse"));
+            Assert.AreEqual(before, path.Text);
+
+            string chosen = Path.Combine(dir, "chosen.xml");
+            When(f => ButtonOf(f, "Save") != null, dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.Text == "CustomStates.xml").Text = chosen;
+                ButtonOf(dialog, "Save").PerformClick();
+            });
+            Click(Find<PictureBox>(form, "picBrowse"));
+            Assert.AreEqual(chosen, path.Text);
+        }
+
+        [Test]
+        public void Apply_WritesTheFileAndSettings_AndANewWindowLoadsThem()
+        {
+            string path = Path.Combine(dir, "new/folders/states.xml");
+            frmMain form = Start();
+            Find<TextBox>(form, "txtXMLPath").Text = path;
+            Find<ComboBox>(form, "cmbStates1").SelectedItem = "Busy";
+            Find<TextBox>(form, "txtStates1").Text = "Tom & Jerry <3";
+            Find<ComboBox>(form, "cmbStates3").SelectedItem = "Do Not Disturb";
+            Find<TextBox>(form, "txtStates3").Text = "Gone";
+            Find<CheckBox>(form, "chkBoxAppearOffline").Checked = true;
+            List<string> said = Answer("OK");
+            Find<Button>(form, "btnSave").PerformClick();
+
+            Assert.AreEqual("Success: All settings saved successfully!", said.Single());
+            Assert.IsTrue(Find<Button>(form, "btnDisable").Enabled);
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            string lcid = CultureInfo.CurrentCulture.LCID.ToString();
+            CollectionAssert.AreEqual(new[] { "1 busy " + lcid + " Tom & Jerry <3", "3 do-not-disturb " + lcid + " Gone" },
+                doc.SelectNodes("/customStates/customState").Cast<XmlElement>().Select(s => s.GetAttribute("ID") + " " +
+                    s.GetAttribute("availability") + " " + s["activity"].GetAttribute("LCID") + " " + s["activity"].InnerText).ToArray());
+            Assert.AreEqual("file:///" + path, Registry.CurrentUser.OpenSubKey(UserKey).GetValue("CustomStateURL"));
+            RegistryKey machine = Registry.LocalMachine.OpenSubKey(MachineKey);
+            Assert.AreEqual(1, machine.GetValue("EnableAppearOffline"));
+            Assert.AreEqual(0, machine.GetValue("EnableSIPHighSecurityMode"));
+
+            frmMain second = Start();
+            Assert.AreEqual("Busy|Tom & Jerry <3|" + Art("Busy"), Slot(second, 1));
+            Assert.AreEqual("Do Not Disturb|Gone|" + Art("DND"), Slot(second, 3));
+            Find<CheckBox>(second, "chkBoxAppearOffline").Checked = false;
+            Answer("OK");
+            Find<Button>(second, "btnSave").PerformClick();
+            Assert.AreEqual(0, Registry.LocalMachine.OpenSubKey(MachineKey).GetValue("EnableAppearOffline"));
+        }
+
+        [Test]
+        public void Apply_ToAnInvalidPath_WarnsAndWritesNoSettings()
+        {
+            File.WriteAllText(Path.Combine(dir, "file"), "");
+            frmMain form = Start();
+            Find<TextBox>(form, "txtXMLPath").Text = Path.Combine(dir, "file/below/states.xml");
+            List<string> said = Answer("OK");
+            Find<Button>(form, "btnSave").PerformClick();
+
+            StringAssert.StartsWith("Error: Invalid XML file path", said.Single());
+            Assert.IsNull(Registry.CurrentUser.OpenSubKey(UserKey));
+            Assert.IsNull(Registry.LocalMachine.OpenSubKey(MachineKey));
+        }
+
+        [Test]
+        public void Reset_NoKeepsTheUrl_YesRemovesIt()
+        {
+            Registry.CurrentUser.CreateSubKey(UserKey).SetValue("CustomStateURL", "file:///" + Path.Combine(dir, "states.xml"));
+            frmMain form = Start();
+            Answer("No");
+            Find<Button>(form, "btnDisable").PerformClick();
+            Assert.IsNotNull(Registry.CurrentUser.OpenSubKey(UserKey).GetValue("CustomStateURL"));
+
+            List<string> said = Answer("Yes", "OK");
+            Find<Button>(form, "btnDisable").PerformClick();
+            Assert.IsNull(Registry.CurrentUser.OpenSubKey(UserKey).GetValue("CustomStateURL"));
+            StringAssert.StartsWith("Success: All custom states removed.", said[1]);
+        }
+
+        [Test]
+        public void Exit_EndsTheProcessWithCode1()
+        {
+            Process program = Process.Start(new ProcessStartInfo("mono", "\"" + ProgramPath + "\"") { UseShellExecute = false });
+            try
+            {
+                Process.Start(new ProcessStartInfo("timeout", "30 xdotool search --sync --onlyvisible --pid " + program.Id +
+                    " --name \"^Communicator Custom States$\" windowfocus --sync key alt+x")
+                    { UseShellExecute = false }).WaitForExit();
+                Assert.IsTrue(program.WaitForExit(10000));
+                Assert.AreEqual(1, program.ExitCode);
+            }
+            finally
+            {
+                if (!program.HasExited) program.Kill();
+            }
+        }
+
+        [Test]
+        public void About_ShowsNameVersionAndLcid()
+        {
+            frmMain form = Start();
+            string shown = null;
+            When(f => f is frmAbout, about =>
+            {
+                shown = Find<Label>(about, "lblAppName").Text + " " + Find<Label>(about, "lblVersion").Text + " " + Find<Label>(about, "lblLCID").Text;
+                about.Close();
+            });
+            ClickLink(Find<LinkLabel>(form, "llblAbout"));
+            Assert.AreEqual("Communicator Custom States 1.0.0 " + CultureInfo.CurrentCulture.LCID, shown);
+        }
     }
 }
