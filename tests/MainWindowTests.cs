@@ -24,6 +24,7 @@ namespace Communicator_Custom_States.Tests
         const string UserKey = @"Software\Policies\Microsoft\Communicator";
         const string MachineKey = @"SOFTWARE\Policies\Microsoft\Communicator";
         static readonly string ProgramPath = new Uri(typeof(frmMain).Assembly.CodeBase).LocalPath;
+        static readonly string Stub = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(ProgramPath), "../../../stubs/communicator"));
         string dir;
         System.Windows.Forms.Timer answering;
         Exception thrown;
@@ -281,6 +282,25 @@ namespace Communicator_Custom_States.Tests
             StringAssert.StartsWith("Error: Invalid XML file path", said.Single());
             Assert.IsNull(Registry.CurrentUser.OpenSubKey(UserKey));
             Assert.IsNull(Registry.LocalMachine.OpenSubKey(MachineKey));
+        }
+
+        [Test]
+        public void Apply_WithTheClientRunning_NoLeavesIt_YesRestartsIt()
+        {
+            Process client = Process.Start(Stub);
+            frmMain form = Start();
+            Find<TextBox>(form, "txtXMLPath").Text = Path.Combine(dir, "states.xml");
+            List<string> said = Answer("No");
+            Find<Button>(form, "btnSave").PerformClick();
+            StringAssert.Contains("Would you like to restart Communicator", said.Single());
+            Assert.IsFalse(client.WaitForExit(1500));
+
+            Answer("Yes");
+            Find<Button>(form, "btnSave").PerformClick();
+            Assert.IsTrue(client.WaitForExit(5000));
+            Process restarted = Process.GetProcessesByName("communicator").Single();
+            Assert.AreNotEqual(client.Id, restarted.Id);
+            Assert.AreEqual(Stub, restarted.MainModule.FileName);
         }
 
         [Test]
