@@ -45,10 +45,11 @@ namespace Communicator_Custom_States.Tests
             if (answering != null) answering.Dispose();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
             Application.DoEvents();
+            // A stand-in left running would hold the runner's output open.
             foreach (Process client in Process.GetProcessesByName("communicator"))
             {
-                client.Kill();
-                client.WaitForExit();
+                try { client.Kill(); client.WaitForExit(); }
+                catch (SystemException) { } // it ended by itself meanwhile
             }
             Directory.Delete(dir, true);
             if (thrown != null) throw thrown;
