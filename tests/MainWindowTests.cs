@@ -15,8 +15,7 @@ namespace Communicator_Custom_States.Tests
 {
     /// <summary>
     /// Drives the real windows as a user does. The run starts with HOME and MONO_REGISTRY_PATH in
-    /// fresh temporary folders; each test starts with no policy keys and
-    /// a folder of its own.
+    /// fresh temporary folders; each test starts with no policy keys and a folder of its own.
     /// </summary>
     [TestFixture]
     public class MainWindowTests
