@@ -215,10 +215,11 @@ namespace Communicator_Custom_States
             // Starts as a detached control, so text that appears before any ID attribute is
             // assigned to nothing visible.
             Control ctrlTextType = new Control();
+            XmlTextReader reader = null;
             try
             {
                 // instantiate XmlTextReader and open file
-                XmlTextReader reader = new XmlTextReader(strXMLFile);
+                reader = new XmlTextReader(strXMLFile);
                 // With no resolver, external entities or DTDs referenced by the file are not
                 // fetched while parsing.
                 reader.XmlResolver = null;
@@ -280,9 +281,6 @@ namespace Communicator_Custom_States
 
                     }// Check Node type
                 }// While Reading XML
-
-                // close and clean up reader and stream
-                reader.Close();
             }// Try
             catch(XmlException ex)
             {
@@ -290,6 +288,13 @@ namespace Communicator_Custom_States
                     System.Environment.NewLine + System.Environment.NewLine + "Add/edit your custom states and click on 'Apply' to rewrite the XML file and fix this error.",
                     "XML Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
             }// Exception Error
+            finally
+            {
+                // close and clean up reader and stream, also when the file is malformed, so that
+                // Apply can rewrite it
+                if (reader != null)
+                    reader.Close();
+            }
         
         }// ParseXML
 

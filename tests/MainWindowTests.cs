@@ -180,7 +180,7 @@ namespace Communicator_Custom_States.Tests
         }
 
         [Test]
-        public void Start_WithMalformedFile_WarnsAndStillOpens()
+        public void Start_WithMalformedFile_WarnsAndApplyRewritesIt()
         {
             string path = Path.Combine(dir, "broken.xml");
             File.WriteAllText(path, "<customStates><customState ID=\"1\" availability=\"busy\">");
@@ -190,6 +190,12 @@ namespace Communicator_Custom_States.Tests
             frmMain form = Start();
             StringAssert.StartsWith("XML Error: Error in parsing XML file:", said.Single());
             Assert.IsTrue(form.Visible);
+
+            // As the warning advises: the file it read is free again for Apply to rewrite.
+            said = Answer("OK");
+            Find<Button>(form, "btnSave").PerformClick();
+            Assert.AreEqual("Success: All settings saved successfully!", said.Single());
+            new XmlDocument().Load(path);
         }
 
         [Test]
@@ -280,6 +286,7 @@ namespace Communicator_Custom_States.Tests
             Find<Button>(form, "btnSave").PerformClick();
 
             StringAssert.StartsWith("Error: Invalid XML file path", said.Single());
+
             Assert.IsNull(Registry.CurrentUser.OpenSubKey(UserKey));
             Assert.IsNull(Registry.LocalMachine.OpenSubKey(MachineKey));
         }
