@@ -416,14 +416,13 @@ namespace Communicator_Custom_States
         private void btnSave_Click(object sender, System.EventArgs e)
         {
             // Save custom states to XML
-            FileInfo fiXMLFile = new FileInfo(txtXMLPath.Text);
             // Missing folders and an empty file are created first. A bad path aborts here, before
-            // anything is written to the registry.
-            if (!fiXMLFile.Exists)
+            // anything is written to the registry. File.Exists is false for an empty or invalid path.
+            if (!File.Exists(txtXMLPath.Text))
             {
-                string strDirectoryPath = Path.GetDirectoryName(txtXMLPath.Text);
                 try
                 {
+                    string strDirectoryPath = Path.GetDirectoryName(txtXMLPath.Text);
                     // Create all directories needed to create our file
                     DirectoryInfo diXML = new DirectoryInfo(strDirectoryPath);
                     CreateDirectory(diXML);

@@ -287,6 +287,10 @@ namespace Communicator_Custom_States.Tests
 
             StringAssert.StartsWith("Error: Invalid XML file path", said.Single());
 
+            Find<TextBox>(form, "txtXMLPath").Clear();
+            said = Answer("OK");
+            Find<Button>(form, "btnSave").PerformClick();
+            StringAssert.StartsWith("Error: Invalid XML file path", said.Single());
             Assert.IsNull(Registry.CurrentUser.OpenSubKey(UserKey));
             Assert.IsNull(Registry.LocalMachine.OpenSubKey(MachineKey));
         }
