@@ -282,7 +282,7 @@ namespace Communicator_Custom_States
                     }// Check Node type
                 }// While Reading XML
             }// Try
-            catch(XmlException ex)
+            catch(Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show("Error in parsing XML file:" + System.Environment.NewLine + ex.Message +
                     System.Environment.NewLine + System.Environment.NewLine + "Add/edit your custom states and click on 'Apply' to rewrite the XML file and fix this error.",
