@@ -337,6 +337,8 @@ namespace Communicator_Custom_States
                 {
                     // Do nothing - Previous preferences not available
                 }
+                if (regReadSubKey != null)
+                    regReadSubKey.Close();
 
                 // Get Value of HKCU\Software\Policies\Microsoft\Communicator\CustomStateURL
                 strRegSubKey = @"Software\Policies\Microsoft\Communicator";
@@ -345,8 +347,8 @@ namespace Communicator_Custom_States
                 {
                     // With no stored path, the default file under the user's AppData is offered.
                     // Reset stays disabled because there is nothing to remove.
-                    RegistryKey regReadSubKey2 = regHKCU.OpenSubKey(strRegSubKey, false);
-                    txtXMLPath.Text = regReadSubKey2.GetValue("CustomStateURL").ToString();
+                    using (RegistryKey regReadSubKey2 = regHKCU.OpenSubKey(strRegSubKey, false))
+                        txtXMLPath.Text = regReadSubKey2.GetValue("CustomStateURL").ToString();
                     
                 }// Try
                 catch
@@ -507,6 +509,7 @@ namespace Communicator_Custom_States
             RegistryKey regHKCUSubKeyOutput = regHKCU.CreateSubKey(strRegSubKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
             regHKCUSubKeyOutput.SetValue("CustomStateURL", strValue, RegistryValueKind.String);
             regHKCUSubKeyOutput.Flush();
+            regHKCUSubKeyOutput.Close();
 
 
             // EnableAppearOffline, EnableSIPHighSecurityMode
