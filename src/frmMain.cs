@@ -968,7 +968,7 @@ namespace Communicator_Custom_States
             this.saveFileDialog.DefaultExt = "xml";
             this.saveFileDialog.FileName = "CustomStates.xml";
             this.saveFileDialog.Filter = "XML File (*.xml)|*.xml";
-            this.saveFileDialog.InitialDirectory = "%APPDATA%\\Microsoft\\Communicator";
+            this.saveFileDialog.InitialDirectory = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), @"Microsoft\Communicator");
             this.saveFileDialog.Title = "Save Custom States to XML File";
             // 
             // btnSave
