@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Communicator_Custom_States
@@ -21,7 +22,7 @@ namespace Communicator_Custom_States
 
             lblAppName.Font = new System.Drawing.Font(SystemFonts.MessageBoxFont.Name, Font.Size + 3, System.Drawing.FontStyle.Bold);
             lblAppName.Text = Application.ProductName;
-            lblVersion.Text = Application.ProductVersion.Substring(0, 5);
+            lblVersion.Text = String.Join(".", Application.ProductVersion.Split('.').Take(3));
             lblLCID.Text = CultureInfo.CurrentCulture.LCID.ToString();
 
         }
@@ -33,7 +34,7 @@ namespace Communicator_Custom_States
 
         private void llblDeveloper_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("mailto:developer@mail.example?subject=" + Application.ProductName + " " + Application.ProductVersion.Substring(0, 5) + " is so awesome!");
+            Process.Start("mailto:developer@mail.example?subject=" + Application.ProductName + " " + String.Join(".", Application.ProductVersion.Split('.').Take(3)) + " is so awesome!");
         }
     }
 }
