@@ -26,7 +26,7 @@ namespace Communicator_Custom_States
             this.lblHeaderDeveloper = new System.Windows.Forms.Label();
             this.lblHeaderLCID = new System.Windows.Forms.Label();
             this.lblHeaderBuiltDate = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblBuiltDate = new System.Windows.Forms.Label();
             this.lblLCID = new System.Windows.Forms.Label();
             this.lblVersion = new System.Windows.Forms.Label();
             this.lblHeaderVersion = new System.Windows.Forms.Label();
@@ -59,7 +59,7 @@ namespace Communicator_Custom_States
             this.gpBox.Controls.Add(this.lblHeaderDeveloper);
             this.gpBox.Controls.Add(this.lblHeaderLCID);
             this.gpBox.Controls.Add(this.lblHeaderBuiltDate);
-            this.gpBox.Controls.Add(this.label2);
+            this.gpBox.Controls.Add(this.lblBuiltDate);
             this.gpBox.Controls.Add(this.lblLCID);
             this.gpBox.Controls.Add(this.lblVersion);
             this.gpBox.Controls.Add(this.lblHeaderVersion);
@@ -128,14 +128,14 @@ namespace Communicator_Custom_States
             this.lblHeaderBuiltDate.TabIndex = 0;
             this.lblHeaderBuiltDate.Text = "Compiled:";
             // 
-            // label2
+            // lblBuiltDate
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(83, 67);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(70, 13);
-            this.label2.TabIndex = 0;
-            this.label2.Text = "17 July, 2011";
+            this.lblBuiltDate.AutoSize = true;
+            this.lblBuiltDate.Location = new System.Drawing.Point(83, 67);
+            this.lblBuiltDate.Name = "lblBuiltDate";
+            this.lblBuiltDate.Size = new System.Drawing.Size(70, 13);
+            this.lblBuiltDate.TabIndex = 0;
+            this.lblBuiltDate.Text = "17 July, 2011";
             // 
             // lblLCID
             // 
@@ -196,7 +196,7 @@ namespace Communicator_Custom_States
         private System.Windows.Forms.Label lblHeaderBuiltDate;
         private System.Windows.Forms.Label lblHeaderVersion;
         private System.Windows.Forms.Label lblHeaderHomepage;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblBuiltDate;
         private System.Windows.Forms.Label lblVersion;
         private System.Windows.Forms.LinkLabel llblHomepage;
         private System.Windows.Forms.LinkLabel llblDeveloper;
