@@ -246,22 +246,22 @@ namespace Communicator_Custom_States
                                             // position. That is "availability" only because Apply
                                             // always writes ID first and availability second, so
                                             // keep that order in both places.
-                                            cmbStates1.SelectedItem = ConvertDND(reader.GetAttribute(1).ToString());
+                                            cmbStates1.SelectedItem = ConvertDND(reader.GetAttribute(1));
                                             ctrlTextType = txtStates1;
                                         }
                                         else if (reader.Value == "2")
                                         {
-                                            cmbStates2.SelectedItem = ConvertDND(reader.GetAttribute(1).ToString());
+                                            cmbStates2.SelectedItem = ConvertDND(reader.GetAttribute(1));
                                             ctrlTextType = txtStates2;
                                         }
                                         else if (reader.Value == "3")
                                         {
-                                            cmbStates3.SelectedItem = ConvertDND(reader.GetAttribute(1).ToString());
+                                            cmbStates3.SelectedItem = ConvertDND(reader.GetAttribute(1));
                                             ctrlTextType = txtStates3;
                                         }
                                         else
                                         {
-                                            cmbStates4.SelectedItem = ConvertDND(reader.GetAttribute(1).ToString());
+                                            cmbStates4.SelectedItem = ConvertDND(reader.GetAttribute(1));
                                             ctrlTextType = txtStates4;
                                         }
                                     }// If AttrName == "ID"
