@@ -556,9 +556,9 @@ namespace Communicator_Custom_States
                 RegistryKey regHKCU = Registry.CurrentUser;
                 // Only the HKCU URL value is removed. The XML file and the HKLM values stay.
                 // Passing false means a missing value does not throw.
-                RegistryKey regHCUSubKey = regHKCU.OpenSubKey(strRegSubKey, true);
-                regHCUSubKey.DeleteValue("CustomStateURL", false);
-                regHCUSubKey.Close();
+                RegistryKey regHKCUSubKey = regHKCU.OpenSubKey(strRegSubKey, true);
+                regHKCUSubKey.DeleteValue("CustomStateURL", false);
+                regHKCUSubKey.Close();
                 regHKCU.Close();
                 System.Windows.Forms.MessageBox.Show("All custom states removed. Restart Communicator for changes to take effect.", "Success",
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
