@@ -34,7 +34,7 @@ namespace Communicator_Custom_States
 
         private void llblDeveloper_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("mailto:developer@mail.example?subject=" + Application.ProductName + " " + String.Join(".", Application.ProductVersion.Split('.').Take(3)) + " is so awesome!");
+            Process.Start("mailto:developer@mail.example?subject=" + Application.ProductName + " " + lblVersion.Text + " is so awesome!");
         }
     }
 }
